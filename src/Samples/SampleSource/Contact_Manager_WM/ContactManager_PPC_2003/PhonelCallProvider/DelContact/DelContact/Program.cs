@@ -28,7 +28,7 @@ namespace DelContact
             bool force=false;
             try
             {
-                strInit = Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\SELVILINContactManager\Today\Items\" + strPos, "Number", "").ToString();
+                strInit = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\SELVILINContactManager\Today\Items\" + strPos).GetValue("Number", "").ToString();
             }
             catch
             {
@@ -50,7 +50,7 @@ namespace DelContact
             if (force)
             {
 
-                FileInfo fileNfo = new FileInfo(strImagePath + "\\i" + strPos + ".bmp");
+                FileInfo fileNfo = new FileInfo(Path.Combine(strImagePath, "i" + strPos + ".bmp"));
                 if (fileNfo.Exists)
                 {
                     fileNfo.Attributes = 0;
